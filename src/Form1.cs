@@ -50,18 +50,16 @@ namespace HeartPuzzle
                 bool isAllClear = mBoard.deleteKoma(koma);
                 mBoard.moveKoma();
                 drawBoard();
+                string message = "";
                 if (isAllClear)
                 {
-                    showScore("All clear!  ");
+                    message = "All clear!  ";
                 }
                 else if (mBoard.isGameOver())
                 {
-                    showScore("Game over  ");
+                    message = "Game over  ";
                 }
-                else
-                {
-                    showScore("");
-                }
+                showScore(message);
                 return;
             }
 
