@@ -39,6 +39,7 @@ namespace HeartPuzzle
             mBoardX = bx;
             mBoardY = by;
 
+            bmpBoard?.Dispose();
             bmpBoard = new Bitmap(mBoardX * KOMA_WIDTH, mBoardY * KOMA_HEIGHT);
             // The array is one longer than the colour count. Indices 0..4 count the tiles of each
             // colour and index KOMA_NUM holds the score. A new array starts at zero, so the loop
@@ -69,6 +70,7 @@ namespace HeartPuzzle
          * -------------------------------------------------------------- */
         public void initReplay()
         {
+            bmpBoard.Dispose();
             bmpBoard = new Bitmap(mBoardX * KOMA_WIDTH, mBoardY * KOMA_HEIGHT);
             mScore = new int[KOMA_NUM + 1];
             for (int i = 0; i < KOMA_NUM; i++)
