@@ -79,7 +79,7 @@ namespace HeartPuzzle
             }
             // Clones the saved layout, so play never changes mTableBack. The colour counts are
             // rebuilt from that layout, and the score starts again at zero.
-            mTable = (int[,])mTableBack.Clone(); ;
+            mTable = (int[,])mTableBack.Clone();
             for (int i = 0; i < mBoardY; i++)
             {
                 for (int j = 0; j < mBoardX; j++)
